@@ -359,10 +359,9 @@ public class Scoreboard : MonoBehaviour
 			PlayerPrefs.SetInt("PendingTimedHighScore", 0);
 		}
 		this.timedHighAccuracy = PlayerPrefs.GetFloat("TimedHighAccuracy");
-		// This pending flag is read with GetInt, but saveTimedHighScore writes it with SetFloat.
-		// PlayerPrefs keeps int and float values apart, so a key has to be written and read as the
-		// same type for the report to be sent.
-		if (this.googlePlay.signedIn && PlayerPrefs.GetInt("PendingShotAccuracy") > 0)
+		// saveTimedHighScore writes this pending flag with SetFloat, so it is read as a float too:
+		// PlayerPrefs keeps int and float values apart.
+		if (this.googlePlay.signedIn && PlayerPrefs.GetFloat("PendingShotAccuracy") > 0)
 		{
 			// Scaled by 1000 to match the integer form reported at the end of a timed game, e.g.
 			// 73.456 becomes 73456. The divide after reporting puts it back in percent.
@@ -874,7 +873,7 @@ public class Scoreboard : MonoBehaviour
 		}
 		this.googlePlay.ReportHighScore(this.score, this.timedLeaderboard);
 		// A new accuracy best is already stored here for the end-of-game stats, whatever the shot
-		// count. That means the check inside the 30-shot block only passes when this one did not.
+		// count. That is why the check inside the 30-shot block also passes on an equal value.
 		if (this.shotAccuracy > this.timedHighAccuracy)
 		{
 			this.timedHighAccuracy = this.shotAccuracy;
@@ -890,7 +889,7 @@ public class Scoreboard : MonoBehaviour
 		// shots in the game.
 		if (this.shotMade + this.shotMisses >= 30f)
 		{
-			if (this.shotAccuracy > this.timedHighAccuracy)
+			if (this.shotAccuracy >= this.timedHighAccuracy)
 			{
 				this.timedHighAccuracy = this.shotAccuracy;
 				PlayerPrefs.SetFloat("TimedHighAccuracy", this.shotAccuracy);

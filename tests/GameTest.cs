@@ -31,6 +31,42 @@ public abstract class GameTest : IDisposable {
 		Run("frames 1");
 	}
 
+	// A launch after the tutorial, past the logo's two seconds.
+	protected void LaterLaunch() {
+		PlayerPrefs.SetInt("TutorialComplete", 1);
+		Launch();
+		Run("frames 100");
+	}
+
+	// Touch, drag and hold; the shot leaves on letting go after the given number of frames (15
+	// reaches the top of the jump, with a good angle).
+	protected void Shoot(int holdFrames = 15, int dragX = 700, int dragY = 800) {
+		Run("down 540 1000", "frames 1", "move " + dragX + " " + dragY, "frames " + holdFrames, "up", "frames 1");
+	}
+
+	// A shot that goes in, or one off the rim to the ground; both wait for the player to land.
+	protected void Basket() {
+		Shoot();
+		Run("enter hoopTriggerTop", "enter hoopTriggerBottom", "frames 20");
+	}
+
+	protected void Miss() {
+		Shoot();
+		Run("hit frontRim 3", "hit Ground 3", "frames 20");
+	}
+
+	protected void Reload(bool signedIn = false) {
+		UnityEngine.SceneManagement.SceneManager.LoadScene("basketballtime");
+		Script<GooglePlayFunctions>().signedIn = signedIn;
+		Run("frames 1");
+	}
+
+	protected string Printed() {
+		string printed = output.ToString();
+		output.GetStringBuilder().Clear();
+		return printed;
+	}
+
 	protected void Run(params string[] commands) {
 		foreach (string command in commands)
 			Host.Run(command);
