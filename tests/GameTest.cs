@@ -55,6 +55,22 @@ public abstract class GameTest : IDisposable {
 		Run("hit frontRim 3", "hit Ground 3", "frames 20");
 	}
 
+	// A timed game from its button: baskets, then misses, then the clock runs out and the game is
+	// saved.
+	protected void TimedGame(int baskets, int misses = 0, string start = "click Scoreboard.OnTimedModeClicked") {
+		Run(start);
+		for (int shot = 0; shot < baskets + misses; shot++)
+			if (shot < baskets)
+				Basket();
+			else
+				Miss();
+		Run("frames 3100");
+	}
+
+	protected static GameObject[] Balls() {
+		return GameObject.FindGameObjectsWithTag("Basketball");
+	}
+
 	protected void Reload(bool signedIn = false) {
 		UnityEngine.SceneManagement.SceneManager.LoadScene("basketballtime");
 		Script<GooglePlayFunctions>().signedIn = signedIn;
