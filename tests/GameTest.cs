@@ -31,9 +31,10 @@ public abstract class GameTest : IDisposable {
 		Run("frames 1");
 	}
 
-	// A launch after the tutorial, past the logo's two seconds.
+	// A launch after the tutorial, with what exitTutorial saves, past the logo's two seconds.
 	protected void LaterLaunch() {
 		PlayerPrefs.SetInt("TutorialComplete", 1);
+		PlayerPrefs.SetString("sfxVolume", "true");
 		Launch();
 		Run("frames 100");
 	}

@@ -23,3 +23,32 @@ public class LeaderboardTests : GameTest {
 		Assert.Equal(0, Count(Printed(), "report 100000 to YOUR_ACCURACY_LEADERBOARD_ID"));
 	}
 }
+
+public class StreakLeaderboardTests : GameTest {
+	[Fact]
+	public void AStreakBestSetSignedOutIsReportedOnceSignedInAndAchievementsAreSent() {
+		LaterLaunch();
+		for (int shot = 0; shot < 3; shot++)
+			Basket();
+		Miss();
+		string printed = Printed();
+		Assert.Contains("report 3 to YOUR_STREAK_LEADERBOARD_ID", printed);
+		Assert.Contains("increment YOUR_STREAK_KING_ACHIEVEMENT_ID by 1", printed);
+		Assert.DoesNotContain("YOUR_BASKETBALL_VETERAN_ACHIEVEMENT_ID", printed);
+		Assert.Equal(3, PlayerPrefs.GetInt("PendingHighStreak"));
+		TimedGame(2);
+		Assert.Equal(2, PlayerPrefs.GetInt("PendingTimedHighScore"));
+		Run("click Scoreboard.gameOverQuit");
+		Reload(true);
+		printed = Printed();
+		Assert.Contains("report 3 to YOUR_STREAK_LEADERBOARD_ID", printed);
+		Assert.Contains("report 2 to YOUR_TIMED_LEADERBOARD_ID", printed);
+		Assert.Contains("unlock YOUR_ROOKIE_ACHIEVEMENT_ID", printed);
+		Assert.Equal(0, PlayerPrefs.GetInt("PendingHighStreak"));
+		Assert.Equal(0, PlayerPrefs.GetInt("PendingTimedHighScore"));
+		Run("frames 100");
+		Basket();
+		Miss();
+		Assert.Contains("increment YOUR_BASKETBALL_VETERAN_ACHIEVEMENT_ID by 1", Printed());
+	}
+}
