@@ -233,8 +233,6 @@ namespace UnityEngine {
 			this.y = y;
 		}
 
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
-
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
@@ -242,8 +240,6 @@ namespace UnityEngine {
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
 
 		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).magnitude < 1e-5f; }
 
@@ -723,8 +719,8 @@ namespace UnityEngine {
 
 		// Clears every object, timer and the clock, for a fresh start in the same process.
 		public static void Reset() {
-			foreach (GameObject root in objects.ToList())
-				root.destroyed = true;
+			foreach (GameObject each in objects)
+				each.destroyed = true;
 			objects.Clear();
 			components.Clear();
 			routines.Clear();
