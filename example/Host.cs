@@ -49,11 +49,12 @@ public static class Host {
 
 	static void Build() {
 		scene = new List<GameObject>();
-		Make("Main Camera", "MainCamera", null, -1, 0).AddComponent<Camera>();
-		GameObject.FindWithTag("MainCamera").AddComponent<CameraScale>();
+		GameObject camera = Make("Main Camera", "MainCamera", null, -1, 0);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<CameraScale>();
 		GameObject logo = Make("basketballTimeLogo", "basketballTimeLogo");
 		Make("City_Park_Day(Clone)", "background");
-		Make("fence", "Ground", null, 0, -1);
+		Make("fence", "Ground");
 		Make<Collider2D>("frontRim", "frontRim");
 		Make<Collider2D>("backRim", "backRim");
 		Make<Collider2D>("backBoard", "backBoard");
@@ -92,7 +93,7 @@ public static class Host {
 		GameObject selectButton = Make<Image>("selectButton", "Untagged").gameObject;
 		Text menuCashText = Make<Text>("menuCash", "Untagged");
 
-		GameObject playerObject = Make("Player", "Player", null, 2, 0);
+		GameObject playerObject = Make("Player", "Player");
 		playerObject.AddComponent<Rigidbody2D>();
 		playerObject.AddComponent<Animator>();
 		GameObject angleArrow = Make("shotAngleArrow", "Untagged", playerObject);
