@@ -102,27 +102,21 @@ public static class Host {
 		GameObject powerMeterColor = Make<Renderer>("powerMeterColor", "powerMeterColor", powerMeter).gameObject;
 		GameObject angleGraphic = Make<Renderer>("angleGraphic", "Untagged").gameObject;
 
-		GameObject prefabs = new GameObject("prefabs");
+		// The ball prefab lies under an inactive holder: searches skip it and it runs nothing.
+		GameObject prefabs = Make("prefabs", "Untagged");
 		prefabs.SetActive(false);
-		GameObject ball = new GameObject("Basketball");
-		ball.tag = "Basketball";
-		ball.transform.parent = prefabs.transform;
-		ball.AddComponent<Rigidbody2D>();
+		GameObject ball = Make<Rigidbody2D>("Basketball", "Basketball", prefabs).gameObject;
 		ball.AddComponent<Renderer>();
 		ball.AddComponent<AudioSource>().enabled = false;
 		ball.AddComponent<Basketball>();
-		GameObject fire = new GameObject("fire");
-		fire.transform.parent = ball.transform;
-		fire.SetActive(false);
-		fire.AddComponent<ParticleEmitter>();
+		GameObject fire = Make<ParticleEmitter>("fire", "Untagged", ball).gameObject;
 		fire.AddComponent<Renderer>();
 		fire.AddComponent<Flame>();
-		GameObject sparks = new GameObject("fireParticles");
-		sparks.transform.parent = ball.transform;
-		sparks.SetActive(false);
-		sparks.AddComponent<ParticleSystem>();
+		fire.SetActive(false);
+		GameObject sparks = Make<ParticleSystem>("fireParticles", "Untagged", ball).gameObject;
 		sparks.AddComponent<Renderer>();
 		sparks.AddComponent<ParticleSortingOrder>().sortingLayerName = "fire";
+		sparks.SetActive(false);
 
 		// The scripts, in an order that lets each Start find what it looks up before GameManager
 		// hides the panels.
