@@ -191,8 +191,10 @@ public static class Host {
 	}
 
 	// A UI button or an animation event: calls the method on the scene's component of that type and
-	// prints what it returns.
+	// prints what it returns. As in Unity, a press comes after the Start of an object made the frame
+	// before.
 	static void Click(string target, object[] args) {
+		Engine.StartPending();
 		string[] parts = target.Split('.');
 		Type type = typeof(GameManager).Assembly.GetType(parts[0]);
 		MonoBehaviour component = (MonoBehaviour)UnityEngine.Object.FindObjectOfType(type);

@@ -571,14 +571,7 @@ namespace UnityEngine {
 		public static void RunFrame() {
 			frame++;
 			now += Time.deltaTime;
-			bool pending = true;
-			while (pending) {
-				pending = false;
-				foreach (MonoBehaviour behaviour in Live().Where(b => !b.started).ToList()) {
-					behaviour.started = pending = true;
-					Call(behaviour, "Start");
-				}
-			}
+			StartPending();
 			if (Time.timeScale > 0) {
 				Send("FixedUpdate");
 				float step = Time.deltaTime;
@@ -603,6 +596,18 @@ namespace UnityEngine {
 					Call(invoke.owner, invoke.method);
 				}
 			FlushDestroys(now);
+		}
+
+		// Runs the Start of each script that has not started yet, and of those that these create.
+		public static void StartPending() {
+			bool pending = true;
+			while (pending) {
+				pending = false;
+				foreach (MonoBehaviour behaviour in Live().Where(b => !b.started).ToList()) {
+					behaviour.started = pending = true;
+					Call(behaviour, "Start");
+				}
+			}
 		}
 
 		static IEnumerable<MonoBehaviour> Live() {

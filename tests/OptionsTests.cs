@@ -52,7 +52,7 @@ public class OptionsTests : GameTest {
 		LaterLaunch();
 		GameManager gameManager = Script<GameManager>();
 		Shoot();
-		Run("frames 1", "click GameManager.toggleOptions");
+		Run("click GameManager.toggleOptions");
 		Assert.Equal("flipRightButtonOff", SpriteOf("flipButton"));
 		Assert.Equal("tutorialButtonOff", SpriteOf("tutorialButton"));
 		Run("click GameManager.FlipHorizontally", "click GameManager.toggleTutorial");
