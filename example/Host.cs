@@ -52,9 +52,9 @@ public static class Host {
 		GameObject camera = Make("Main Camera", "MainCamera", null, -1, 0);
 		camera.AddComponent<Camera>();
 		camera.AddComponent<CameraScale>();
-		GameObject logo = Make("basketballTimeLogo", "basketballTimeLogo");
-		Make("City_Park_Day(Clone)", "background");
-		Make("fence", "Ground");
+		GameObject logo = Make<Renderer>("basketballTimeLogo", "basketballTimeLogo").gameObject;
+		Make<Renderer>("City_Park_Day(Clone)", "background");
+		Make<Renderer>("fence", "Ground");
 		Make<Collider2D>("frontRim", "frontRim");
 		Make<Collider2D>("backRim", "backRim");
 		Make<Collider2D>("backBoard", "backBoard");
@@ -72,22 +72,22 @@ public static class Host {
 		Make<Animator>("SocialButtons", "SocialButtons");
 		Make<Text>("pauseText", "pauseText").text = "PAUSED";
 		Make<Image>("quitStreakButton", "quitStreakButton");
-		GameObject optionsMenu = Make("optionsMenu", "optionsMenu");
+		GameObject optionsMenu = Make<Image>("optionsMenu", "optionsMenu").gameObject;
 		foreach (string tag in new[] { "flipButton", "helpButton", "tutorialButton", "recordButton", "musicButton", "sfxButton" })
 			Make<Image>(tag, tag, optionsMenu);
-		Make("creditScreen", "creditScreen");
-		Make<Text>("careerStatsText", "careerStatsText", Make("careerStats", "careerStats"));
-		GameObject statScreen = Make("statScreen", "statScreen");
+		Make<Image>("creditScreen", "creditScreen");
+		Make<Text>("careerStatsText", "careerStatsText", Make<Image>("careerStats", "careerStats").gameObject);
+		GameObject statScreen = Make<Image>("statScreen", "statScreen").gameObject;
 		Make<Text>("statsText", "statsText", statScreen);
-		Make("careerHighsFootNote", "careerHighsFootNote", statScreen);
-		GameObject gameOverPanel = Make("gameOverPanel", "gameOverPanel");
+		Make<Image>("careerHighsFootNote", "careerHighsFootNote", statScreen);
+		GameObject gameOverPanel = Make<Image>("gameOverPanel", "gameOverPanel").gameObject;
 		foreach (string tag in new[] { "gameOverScore", "gameOverHighScore", "gameOverCash" })
 			Make<Text>(tag, tag, gameOverPanel);
 		foreach (string tag in new[] { "earnCashButton", "gameOverShareVideoButton" })
 			Make<Image>(tag, tag, gameOverPanel);
-		Make("replayPanel", "replayPanel");
-		Make<Text>("tutorialText", "tutorialText", Make("tutorial", "tutorial"));
-		Make<Text>("tutorialTextFlip", "tutorialTextFlip", Make("tutorialFlip", "tutorialFlip"));
+		Make<Image>("replayPanel", "replayPanel");
+		Make<Text>("tutorialText", "tutorialText", Make<Image>("tutorial", "tutorial").gameObject);
+		Make<Text>("tutorialTextFlip", "tutorialTextFlip", Make<Image>("tutorialFlip", "tutorialFlip").gameObject);
 		Make<Image>("tutorialExitButton", "tutorialExitButton");
 		Make<Image>("tutorialToggleButton", "tutorialToggleButton");
 		GameObject selectButton = Make<Image>("selectButton", "Untagged").gameObject;
@@ -95,6 +95,7 @@ public static class Host {
 
 		GameObject playerObject = Make("Player", "Player");
 		playerObject.AddComponent<Rigidbody2D>();
+		playerObject.AddComponent<Renderer>();
 		playerObject.AddComponent<Animator>();
 		GameObject angleArrow = Make("shotAngleArrow", "Untagged", playerObject);
 		GameObject arrow = Make<Renderer>("arrow", "Untagged", angleArrow).gameObject;
@@ -217,11 +218,11 @@ public static class Host {
 			if (text != null)
 				parts.Add("\"" + text.text.Replace("\n", "\\n") + "\"" + (text.color.Equals(Color.white) ? "" : " " + text.color));
 			Image image = shown.GetComponent<Image>();
-			if (image != null && image.overrideSprite != null)
-				parts.Add("sprite " + image.overrideSprite.name);
+			if (image != null)
+				parts.Add(image.overrideSprite == null ? "image" : "sprite " + image.overrideSprite.name);
 			Renderer renderer = shown.GetComponent<Renderer>();
 			if (renderer != null)
-				parts.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1} z {2:0.#} yscale {3:0.##}", renderer.enabled ? "shown" : "hidden", renderer.material.color, Rotation(shown.transform), shown.transform.localScale.y));
+				parts.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1} z {2:0.#} xscale {3:0.##} yscale {4:0.##}", renderer.enabled ? "shown" : "hidden", renderer.material.color, Rotation(shown.transform), shown.transform.localScale.x, shown.transform.localScale.y));
 			Animator animator = shown.GetComponent<Animator>();
 			if (animator != null && animator.state != "")
 				parts.Add("state " + animator.state);
