@@ -134,16 +134,12 @@ namespace UnityEngine {
 				Engine.Awaken(this);
 		}
 
-		// A message such as a contact: a receiver whose Start is still pending runs it first, as
-		// Unity's physics contacts always come after Start.
+		// A message such as a contact: pending Starts run first, as Unity's physics contacts always
+		// come after Start.
 		public void SendMessage(string methodName, object value) {
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) {
-				if (!behaviour.started && behaviour.enabled && activeInHierarchy) {
-					behaviour.started = true;
-					Engine.Call(behaviour, "Start");
-				}
+			Engine.StartPending();
+			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
 				Engine.Call(behaviour, methodName, value);
-			}
 		}
 
 		public T AddComponent<T>() where T : Component, new() {
