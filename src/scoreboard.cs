@@ -367,7 +367,7 @@ public class Scoreboard : MonoBehaviour
 			// 73.456 becomes 73456. The divide after reporting puts it back in percent.
 			this.timedHighAccuracy *= 1000f;
 			this.googlePlay.ReportHighScore((int)this.timedHighAccuracy, this.accuracyLeaderboard);
-			PlayerPrefs.SetInt("PendingShotAccuracy", 0);
+			PlayerPrefs.SetFloat("PendingShotAccuracy", 0f);
 			this.timedHighAccuracy /= 1000f;
 		}
 		this.cashAmount = PlayerPrefs.GetInt("CashAmount");
@@ -872,9 +872,10 @@ public class Scoreboard : MonoBehaviour
 			yield return null;
 		}
 		this.googlePlay.ReportHighScore(this.score, this.timedLeaderboard);
-		// A new accuracy best is already stored here for the end-of-game stats, whatever the shot
-		// count. That is why the check inside the 30-shot block also passes on an equal value.
-		if (this.shotAccuracy > this.timedHighAccuracy)
+		// A new accuracy best counts only after at least 30 shots, as for the leaderboard below. It
+		// is stored here for the end-of-game stats, so the check inside the 30-shot block also
+		// passes on an equal value.
+		if (this.shotAccuracy > this.timedHighAccuracy && this.shotMade + this.shotMisses >= 30f)
 		{
 			this.timedHighAccuracy = this.shotAccuracy;
 			PlayerPrefs.SetFloat("TimedHighAccuracy", this.shotAccuracy);

@@ -22,6 +22,19 @@ public class LeaderboardTests : GameTest {
 		Reload(true);
 		Assert.Equal(0, Count(Printed(), "report 100000 to YOUR_ACCURACY_LEADERBOARD_ID"));
 	}
+
+	[Fact]
+	public void OnlyAGameOfThirtyShotsSetsTheAccuracyBest() {
+		LaterLaunch();
+		TimedGame(2);
+		TimedGame(29, 1, "click Scoreboard.gameOverRetry");
+		Assert.Equal(29f / 30 * 100, PlayerPrefs.GetFloat("PendingShotAccuracy"), 3);
+		TimedGame(2, 0, "click Scoreboard.gameOverRetry");
+		Assert.Equal(29f / 30 * 100, PlayerPrefs.GetFloat("TimedHighAccuracy"), 3);
+		Printed();
+		Reload(true);
+		Assert.Equal(1, Count(Printed(), "report 96666 to YOUR_ACCURACY_LEADERBOARD_ID"));
+	}
 }
 
 public class StreakLeaderboardTests : GameTest {

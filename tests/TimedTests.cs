@@ -101,13 +101,13 @@ public class TimedTests : GameTest {
 		Assert.Equal(11f, PlayerPrefs.GetFloat("avgTimedScore"));
 		Run("click GameManager.toggleStats");
 		Assert.Contains("MAKES: 7  *\nMISSES: 1  *\n", TextOf("statsText"));
-		Assert.Contains("ACCURACY: 87.5%  *\n", TextOf("statsText"));
+		Assert.Contains("ACCURACY: 87.5%\n", TextOf("statsText"));
 		Assert.NotNull(Tagged("careerHighsFootNote"));
 		Run("click GameManager.toggleStats");
 		TimedGame(2, 0, "click Scoreboard.gameOverRetry");
 		Run("click GameManager.toggleStats");
 		Assert.Contains("MAKES: 2\nMISSES: 0\n", TextOf("statsText"));
-		Assert.Contains("ACCURACY: 100.0%  *\n", TextOf("statsText"));
+		Assert.Contains("ACCURACY: 100.0%\n", TextOf("statsText"));
 		Assert.Equal(6.5f, PlayerPrefs.GetFloat("avgTimedScore"));
 	}
 }
